@@ -1,0 +1,12 @@
+namespace BlankSelectionCalculationServiceTestClient
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            BlankSelectionCalculationServiceTestClient.TestClient testClient = new TestClient();
+            // Blocks until the user closes the image window without asking to recalculate.
+            testClient.sendToService();
+        }
+    }
+}
