@@ -1,0 +1,111 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using BlankSelectionCalculationServiceTestClient.Properties;
+using BlankSelectionCalculationServiceTestClient.webservice;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BlankSelectionCalculationServiceTestClient.Tests
+{
+    /// <summary>
+    /// Each test runs in a temporary working folder, where the client's Windows file names
+    /// name files under Mono, with the console captured and a fresh service client.
+    /// </summary>
+    public abstract class ClientTest : IDisposable
+    {
+        protected const string ImageFile = @"c:\" + @"\temp.png";
+        protected const string OrdersFile = @"C:\BlankSelectionCalculationServiceTestClient\orders.xml";
+        protected readonly StringWriter output = new StringWriter();
+        private readonly TextWriter console = Console.Out;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        protected ClientTest()
+        {
+            Directory.CreateDirectory(folder);
+            Directory.SetCurrentDirectory(folder);
+            Console.SetOut(output);
+        }
+
+        /// <summary>Points the client at a local address where nothing listens yet.</summary>
+        protected static string PointAtFreePort()
+        {
+            TcpListener port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            Settings.Default.WebServiceUrl = "http://localhost:" + ((IPEndPoint)port.LocalEndpoint).Port + "/BlankSelectionCalculationService";
+            port.Stop();
+            BlankSelectionCalculationServiceAdministrator.destroyInstance();
+            return Settings.Default.WebServiceUrl;
+        }
+
+        protected static byte[] Png(int height)
+        {
+            using (Bitmap bitmap = new Bitmap(10, height))
+            using (MemoryStream png = new MemoryStream())
+            {
+                bitmap.Save(png, ImageFormat.Png);
+                return png.ToArray();
+            }
+        }
+
+        public void Dispose()
+        {
+            Console.SetOut(console);
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Directory.Delete(folder, true);
+        }
+    }
+
+    public class ImageDisplayTests : ClientTest
+    {
+        [Fact]
+        public void SaveImageWritesAPngThatReplacesAnEarlierOne()
+        {
+            ImageDisplay display = new ImageDisplay();
+            display.saveImage(Png(20));
+            display.saveImage(Png(30));
+            using (Image saved = Image.FromFile(Path.GetFullPath(ImageFile)))
+            {
+                Assert.Equal(ImageFormat.Png, saved.RawFormat);
+                Assert.Equal(30, saved.Height);
+            }
+        }
+
+        [Fact]
+        public void NothingToSaveOrShowIsReported()
+        {
+            ImageDisplay display = new ImageDisplay();
+            display.saveImage(null);
+            Assert.False(display.showImage());
+            Assert.Equal("Image file stream is empty\nImage file: " + ImageFile + " does not exist\n", output.ToString());
+        }
+    }
+
+    public class ServiceClientTests : ClientTest
+    {
+        [Fact]
+        public void InstanceIsOneSharedClientAtTheConfiguredAddressUntilDestroyed()
+        {
+            string url = PointAtFreePort();
+            BlankSelectionCalculationServiceAdministrator client = BlankSelectionCalculationServiceAdministrator.instance();
+            Assert.Same(client, BlankSelectionCalculationServiceAdministrator.instance());
+            Assert.Equal(url, client.Url);
+            BlankSelectionCalculationServiceAdministrator.destroyInstance();
+            Assert.NotSame(client, BlankSelectionCalculationServiceAdministrator.instance());
+        }
+
+        [Fact]
+        public void AnUnreachableServiceIsReportedAndEndsTheRun()
+        {
+            PointAtFreePort();
+            File.WriteAllText(OrdersFile, "<orders/>");
+            new TestClient().sendToService();
+            Assert.StartsWith("Error: ", output.ToString());
+            Assert.False(File.Exists(ImageFile));
+        }
+    }
+}
