@@ -2,8 +2,11 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using BlankSelectionCalculationServiceTestClient.Properties;
 using BlankSelectionCalculationServiceTestClient.webservice;
 using Xunit;
@@ -42,6 +45,15 @@ namespace BlankSelectionCalculationServiceTestClient.Tests
             return Settings.Default.WebServiceUrl;
         }
 
+        protected static int SavedImageHeight()
+        {
+            using (Image saved = Image.FromFile(Path.GetFullPath(ImageFile)))
+            {
+                Assert.Equal(ImageFormat.Png, saved.RawFormat);
+                return saved.Height;
+            }
+        }
+
         protected static byte[] Png(int height)
         {
             using (Bitmap bitmap = new Bitmap(10, height))
@@ -68,11 +80,7 @@ namespace BlankSelectionCalculationServiceTestClient.Tests
             ImageDisplay display = new ImageDisplay();
             display.saveImage(Png(20));
             display.saveImage(Png(30));
-            using (Image saved = Image.FromFile(Path.GetFullPath(ImageFile)))
-            {
-                Assert.Equal(ImageFormat.Png, saved.RawFormat);
-                Assert.Equal(30, saved.Height);
-            }
+            Assert.Equal(30, SavedImageHeight());
         }
 
         [Fact]
@@ -106,6 +114,71 @@ namespace BlankSelectionCalculationServiceTestClient.Tests
             new TestClient().sendToService();
             Assert.StartsWith("Error: ", output.ToString());
             Assert.False(File.Exists(ImageFile));
+        }
+    }
+
+    /// <summary>The client's jobs against the stand-in service, started on a free local port.</summary>
+    public class ServiceJobTests : ClientTest
+    {
+        private const string OneOrder = "<orders><order id='1' width='120'/></orders>";
+
+        [Fact]
+        public void RecalculateSendsTheEditedOrdersAgainUntilTheWindowIsClosed()
+        {
+            using (BlankSelectionCalculationService.Start(PointAtFreePort() + "/"))
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                File.WriteAllText(OrdersFile, OneOrder);
+                int windows = 0, firstHeight = 0;
+                Form shown = null;
+                timer.Tick += (sender, e) =>
+                {
+                    Form form = Application.OpenForms.OfType<ImageDisplayForm>().FirstOrDefault();
+                    if (form == null || form == shown)
+                    {
+                        return;
+                    }
+                    shown = form;
+                    if (++windows == 1)
+                    {
+                        firstHeight = SavedImageHeight();
+                        File.WriteAllText(OrdersFile, "<orders><order id='1' width='120'/><order id='2'/></orders>");
+                        ((Button)form.Controls["reCalcBtn"]).PerformClick();
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                new TestClient().sendToService();
+                Assert.Equal(2, windows);
+                Assert.True(SavedImageHeight() > firstHeight);
+            }
+        }
+
+        [Fact]
+        public void MissingOrdersAreSentEmptyAndTheServiceFaultIsReported()
+        {
+            using (BlankSelectionCalculationService.Start(PointAtFreePort() + "/"))
+            {
+                new TestClient().sendToService();
+            }
+            Assert.Equal("Unable to locate file: " + OrdersFile + "\nError: The orders are not XML: Root element is missing.\n", output.ToString());
+            Assert.False(File.Exists(ImageFile));
+        }
+
+        [Fact]
+        public async Task TheAsynchronousCallHandsOnTheImage()
+        {
+            using (BlankSelectionCalculationService.Start(PointAtFreePort() + "/"))
+            {
+                BlankSelectionCalculationServiceAdministrator client = BlankSelectionCalculationServiceAdministrator.instance();
+                TaskCompletionSource<CalculateBlankSelectionCompletedEventArgs> completed = new TaskCompletionSource<CalculateBlankSelectionCompletedEventArgs>();
+                client.CalculateBlankSelectionCompleted += (sender, e) => completed.SetResult(e);
+                client.CalculateBlankSelectionAsync(OneOrder);
+                Assert.Equal(client.CalculateBlankSelection(OneOrder), (await completed.Task).Result);
+            }
         }
     }
 }
