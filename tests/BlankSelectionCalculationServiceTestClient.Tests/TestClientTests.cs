@@ -17,7 +17,7 @@ namespace BlankSelectionCalculationServiceTestClient.Tests
 {
     /// <summary>
     /// Each test runs in a temporary working folder, where the client's Windows file names
-    /// name files under Mono, with the console captured and a fresh service client.
+    /// name files under Mono, with the console captured.
     /// </summary>
     public abstract class ClientTest : IDisposable
     {
