@@ -74,6 +74,7 @@ namespace BlankSelectionCalculationServiceTestClient
                 // Read after ShowDialog returns, so it reflects whether the form was closed
                 // through its recalculate button.
                 reCalc = id.reCalculate();
+                id.Dispose();
             }
             else
             {

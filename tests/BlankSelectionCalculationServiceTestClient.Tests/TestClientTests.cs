@@ -153,6 +153,7 @@ namespace BlankSelectionCalculationServiceTestClient.Tests
                 timer.Start();
                 new TestClient().sendToService();
                 Assert.Equal(2, windows);
+                Assert.True(shown.IsDisposed);
                 Assert.True(SavedImageHeight() > firstHeight);
             }
         }
