@@ -4,7 +4,7 @@ namespace BlankSelectionCalculationServiceTestClient
     {
         static void Main(string[] args)
         {
-            BlankSelectionCalculationServiceTestClient.TestClient testClient = new TestClient();
+            TestClient testClient = new TestClient();
             // Blocks until the user closes the image window without asking to recalculate.
             testClient.sendToService();
         }
